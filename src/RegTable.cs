@@ -42,7 +42,7 @@ namespace RegTable
             string[] name2 = aimdir.GetSubKeyNames();
             foreach (string keyName in name2)
             {
-                if (keyName == name)
+                if (string.Compare(keyName, name, true) == 0)
                 {
                     aimdir.DeleteSubKeyTree(name);
                 }
@@ -63,7 +63,7 @@ namespace RegTable
                 string[] keyNames = aimdir.GetSubKeyNames();
                 foreach (string keyName in keyNames)
                 {
-                    if (keyName == name)
+                    if (string.Compare(keyName, name, true) == 0)
                     {
                         _exit = true;
                         return _exit;
@@ -85,7 +85,7 @@ namespace RegTable
                 string[] keyNames = software.GetSubKeyNames();
                 foreach (string keyName in keyNames)
                 {
-                    if (keyName == "CompressFolder")
+                    if (string.Compare(keyName, "CompressFolder", true) == 0)
                     {
                         _exit = true;
                         return _exit;

@@ -49,5 +49,28 @@ namespace RegTable.Tests
             Assert.Equal("none", ini.ReadIni("C", "x", "none"));
             Assert.Equal("none", ini.ReadIni("B", "y", "none"));
         }
+
+        [Fact]
+        public void RegistrationIsStoredTestedAndRead()
+        {
+            Opperations op = new Opperations();
+            new RegTable().DeleteRegist("RegCode");
+            Assert.False(op.IsRegited());
+            op.WriteRegCode("FIRST");
+            op.WriteRegCode("SECOND");
+            Assert.True(op.IsRegited());
+            Assert.Equal("SECOND", op.ReadRegCode());
+        }
+
+        [Fact]
+        public void DeleteRegistRemovesTheEntryAndTheKeyIsFound()
+        {
+            Opperations op = new Opperations();
+            op.WriteRegCode("CODE");
+            RegTable rt = new RegTable();
+            rt.DeleteRegist("RegCode");
+            Assert.False(op.IsRegited());
+            Assert.True(rt.IsDesktopPainterExit());
+        }
     }
 }
