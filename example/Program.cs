@@ -13,8 +13,9 @@ namespace Example
                 op.WriteRegCode(args[0]);
             }
             Console.WriteLine("Trial over: " + op.isOutDate());
-            Console.WriteLine("Registered: " + op.IsRegited());
-            if (op.IsRegited())
+            bool registered = op.IsRegited();
+            Console.WriteLine("Registered: " + registered);
+            if (registered)
             {
                 Console.WriteLine("Code: " + op.ReadRegCode());
             }
