@@ -27,8 +27,8 @@ namespace RegTable
             Microsoft.Win32.RegistryKey hkml = Microsoft.Win32.Registry.LocalMachine;
             Microsoft.Win32.RegistryKey software = hkml.OpenSubKey("SOFTWARE", true);
             Microsoft.Win32.RegistryKey aimdir = software.CreateSubKey("CompressFolder");
-            Microsoft.Win32.RegistryKey name2 = aimdir.CreateSubKey(name);
-            name2.SetValue(name, tovalue);
+            Microsoft.Win32.RegistryKey aimKey = aimdir.CreateSubKey(name);
+            aimKey.SetValue(name, tovalue);
         }
 
         /// <summary>
@@ -39,8 +39,8 @@ namespace RegTable
             Microsoft.Win32.RegistryKey hkml = Microsoft.Win32.Registry.LocalMachine;
             Microsoft.Win32.RegistryKey software = hkml.OpenSubKey("SOFTWARE", true);
             Microsoft.Win32.RegistryKey aimdir = software.OpenSubKey("CompressFolder", true);
-            string[] name2 = aimdir.GetSubKeyNames();
-            foreach (string keyName in name2)
+            string[] keyNames = aimdir.GetSubKeyNames();
+            foreach (string keyName in keyNames)
             {
                 if (string.Compare(keyName, name, true) == 0)
                 {
