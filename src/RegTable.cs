@@ -14,13 +14,11 @@ namespace RegTable
         /// </summary>
         public  string GetRegistData(string name)
         {
-            string registData;
             Microsoft.Win32.RegistryKey hkml = Microsoft.Win32.Registry.LocalMachine;
             Microsoft.Win32.RegistryKey software = hkml.OpenSubKey("SOFTWARE", true);
             Microsoft.Win32.RegistryKey aimdir = software.OpenSubKey("CompressFolder", true);
             Microsoft.Win32.RegistryKey aimKey = aimdir.OpenSubKey(name);
-            registData = aimKey.GetValue(name).ToString();
-            return registData;
+            return aimKey.GetValue(name).ToString();
         }
         public  void WTRegedit(string name, string tovalue)
         {
